@@ -1,0 +1,33 @@
+using UnityEngine;
+using System.Collections;
+
+public class EndingScript : MonoBehaviour {
+	public tk2dSprite scroll;
+	public tk2dSpriteAnimator ending;
+	public int NextSceen; 
+	public AudioClip bgMusic;
+	
+	// Use this for initialization
+	void Start () {
+		Inventory.Instance.ManageAudio.PlayBackgroundMusic(this.bgMusic);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Runs every frame, so a new coroutine starts each frame and each one reapplies the
+		// animation and callback.
+		StartCoroutine(MyAnimation());
+	}
+	
+	IEnumerator MyAnimation(){
+		yield return new WaitForSeconds(1);
+		ending.gameObject.SetActive(true);
+		ending.Play("Ending");
+		// The next scene loads when the Ending clip completes.
+		ending.AnimationCompleted = EndingCompleteDelegate;
+	}
+	
+	void EndingCompleteDelegate(tk2dSpriteAnimator sprite, tk2dSpriteAnimationClip clip){
+		Application.LoadLevel(NextSceen);
+	}
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class IntroManager : MonoBehaviour
+{
+    void Start ()
+    {
+	
+    }
+	
+    void Update ()
+    {
+		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+		RaycastHit hit = new RaycastHit();
+		
+		if(Physics.Raycast(ray,out hit,100.0f))
+		{
+			MenuButton temp = hit.collider.gameObject.GetComponent<MenuButton>();
+			if(Input.GetMouseButtonDown(0))
+			{
+				// Assumes every collider hit here has a MenuButton component.
+				temp.MouseDown();
+			}
+			else
+			{
+				temp.MouseOver();
+			}
+		}
+	}
+}

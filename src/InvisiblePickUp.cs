@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class InvisiblePickUp : PickUp {
+	public int newSpriteIndex;
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	override public void TriggerAction()
+	{
+		tk2dSprite sprite = this.gameObject.GetComponent<tk2dSprite>();
+		// The sprite is swapped before the base pickup logic runs.
+		sprite.SetSprite(newSpriteIndex);
+		base.TriggerAction();
+	}
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// A pickup whose in-game sprite changes to newSpriteIndex before the normal pickup runs.
+/// </summary>
+public class Scissors : PickUp {
+
+	public int newSpriteIndex;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	public override void TriggerAction () {
+		// The state is checked before base.TriggerAction, which moves it to InInventory.
+		if(state == ItemState.InGame)
+		{
+			tk2dSprite temp = gameObject.GetComponent<tk2dSprite>();
+		
+			temp.SetSprite(newSpriteIndex);
+		}
+		base.TriggerAction();
+	}
+}
