@@ -168,10 +168,10 @@ public class Dialogue : MonoBehaviour {
 			{
 				yield return new WaitForSeconds(speed);
 				string displayString = messageParts[partToDisplay];
-				if(stringIndex < displayString.Length)
+				if(stringIndex <= displayString.Length)
 				{
-					// Substring(0, stringIndex) shows one character fewer than the index; the
-					// whole part shows after the final step.
+					// Substring(0, stringIndex) shows stringIndex characters; the whole part shows
+					// at the final step, when stringIndex reaches its length.
 					holderParts[holderIndex] = displayString.Substring(0,stringIndex); 	
 					stringIndex++;
 				}
@@ -185,9 +185,9 @@ public class Dialogue : MonoBehaviour {
 						// and showing reply buttons.
 						if(responses[dialogIndex,0].response.Length == 0)
 						{
-							if(responses[dialogIndex,0].destination != -1){
-								// With destination -1 the dialogue stops here with no reply
-								// buttons.
+							if(responses[dialogIndex,0].destination >= 0){
+								// With a negative destination the dialogue stops here with no
+								// reply buttons.
 								yield return new WaitForSeconds(1.5f);
 								ChanceForChange(responses[dialogIndex,0].destination);
 							}
@@ -317,9 +317,8 @@ public class Dialogue : MonoBehaviour {
 	}
 	
 	void ChanceForChange(int destination){
-		// Random.Range with ints excludes the maximum, so only lines 10 to 13 are picked and 14 is
-		// never shown.
-		int lineNum = (int)Mathf.Round(Random.Range(10,14));
+		// Random.Range with ints excludes the maximum, so 15 picks one of lines 10 to 14.
+		int lineNum = (int)Mathf.Round(Random.Range(10,15));
 		Debug.Log(lineNum);
 		StartCoroutine(ChanceForChangeCorout(lineNum,destination));
 	}

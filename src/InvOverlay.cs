@@ -130,6 +130,7 @@ public class InvOverlay : MonoBehaviour
 	}
 	
 	public void PlayMessage(string text){
+		Inventory.Instance.ManageDialogue.DisplayMessage(text);
 	}
 	
 	private void DisplayText(){
