@@ -182,7 +182,7 @@ class Program {
 		LoadSceneTrigger door = Sprite(name, x, 360, 100, 240, 9).AddComponent<LoadSceneTrigger>();
 		door.level = level;
 		door.finishedLevel = -1;
-		door.exitTime = 1;
+		door.exitTime = 1.5f;
 		door.text = text;
 		door.triggerSound = true;
 		door.clips = Sound("Door");

@@ -18,6 +18,7 @@ public class Dialogue : MonoBehaviour {
 	private int dialogIndex;
 	private bool responsesActive;
 	private int[] stats;
+	private Coroutine typing;
 	
 	public struct Speech{
 	    public string speech; 
@@ -144,8 +145,8 @@ public class Dialogue : MonoBehaviour {
 	
 	public void DisplayMessage(string message)
 	{
-		// An empty message resets nothing, so the coroutine continues any message already in
-		// progress.
+		// An empty message resets nothing, so the new coroutine continues any message already in
+		// progress; the old one is stopped so that only one types.
 		if(message.Length > 0)
 		{
 			 InitializeDialogueGUI();
@@ -153,7 +154,9 @@ public class Dialogue : MonoBehaviour {
 			 messageParts = message.Split("\n"[0]);
 			 displayText = true;
 		}
-		StartCoroutine(DisplayTextMessage());
+		if(typing != null)
+			StopCoroutine(typing);
+		typing = StartCoroutine(DisplayTextMessage());
 	}
 	
 	/// <summary>
@@ -190,6 +193,8 @@ public class Dialogue : MonoBehaviour {
 								// reply buttons.
 								yield return new WaitForSeconds(1.5f);
 								ChanceForChange(responses[dialogIndex,0].destination);
+								// ChanceForChange started a new message, which types on its own.
+								yield break;
 							}
 							else if(responses[dialogIndex,0].destination != -2){
 								
@@ -218,7 +223,7 @@ public class Dialogue : MonoBehaviour {
 					msgToDisplay += holderParts[i] + "\n";
 				}
 				messageHolder.text = msgToDisplay;
-				StartCoroutine(DisplayTextMessage());
+				typing = StartCoroutine(DisplayTextMessage());
 			}
 			
 		}	

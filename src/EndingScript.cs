@@ -10,13 +10,11 @@ public class EndingScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Inventory.Instance.ManageAudio.PlayBackgroundMusic(this.bgMusic);
+		StartCoroutine(MyAnimation());
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		// Runs every frame, so a new coroutine starts each frame and each one reapplies the
-		// animation and callback.
-		StartCoroutine(MyAnimation());
 	}
 	
 	IEnumerator MyAnimation(){

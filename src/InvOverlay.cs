@@ -16,6 +16,7 @@ public class InvOverlay : MonoBehaviour
 	private float startTime;
 	private Vector3 startPosition;
 	private bool moving;
+	private bool showing;
 	private float duration;
 	private float durStart;
 	private bool disable;
@@ -89,11 +90,13 @@ public class InvOverlay : MonoBehaviour
 		Vector3 curr = overlay.transform.position;
 		if(curr.y != shownPos.y)
 		{
-			if(!moving)
+			// A slide towards hidden that is still running starts again from here.
+			if(!moving || !showing)
 			{
 				startTime = Time.time;
 				startPosition = curr;
 				moving = true;
+				showing = true;
 			}
 			// The Lerp factor grows with time and reaches the target after 1/animSpeed seconds;
 			// hiding runs at half this speed.
@@ -105,8 +108,9 @@ public class InvOverlay : MonoBehaviour
 		}
 	}
 	public void ShowInvDur(float dur){
-		// The dur argument is not used; disable keeps the overlay shown until cleared.
-		disable = true;
+		// Update keeps the overlay shown while the duration counts down.
+		duration = dur;
+		durStart = Time.time;
 		ShowInv();
 	}
 	
@@ -115,11 +119,12 @@ public class InvOverlay : MonoBehaviour
 		Vector3 curr = overlay.transform.position;
 		if(curr.y != hiddenPos.y)
 		{
-			if(!moving)
+			if(!moving || showing)
 			{
 				startTime = Time.time;
 				startPosition = curr;
 				moving = true;
+				showing = false;
 			}
 			overlay.transform.position = Vector3.Lerp(startPosition,hiddenPos,(animSpeed/2)*(Time.time - startTime));
 		}

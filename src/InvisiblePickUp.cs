@@ -9,8 +9,8 @@ public class InvisiblePickUp : PickUp {
 	}
 	
 	// Update is called once per frame
-	void Update () {
-		
+	protected override void Update () {
+		base.Update();
 	}
 	
 	override public void TriggerAction()

@@ -15,11 +15,11 @@ public class OpeningScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Inventory.Instance.ManageAudio.PlayBackgroundMusic(bgMusic);
+		StartCoroutine(MyAnimation());
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		StartCoroutine(MyAnimation());
 	}
 	
 	IEnumerator MyAnimation(){

@@ -30,7 +30,7 @@ public class PickUp : Trigger {
 	void Start () {
 	}
 	
-	void Update(){
+	protected virtual void Update(){
 		if(mouseEnter > 0)
 			mouseEnter--;
 	}

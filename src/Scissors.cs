@@ -12,8 +12,8 @@ public class Scissors : PickUp {
 	}
 	
 	// Update is called once per frame
-	void Update () {
-	
+	protected override void Update () {
+		base.Update();
 	}
 	
 	public override void TriggerAction () {

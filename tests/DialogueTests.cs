@@ -26,6 +26,7 @@ public class DialogueTests
 		Assert.Single(Play.Times(output, "sound 3a"));
 		Assert.InRange(Play.Times(output, "sound 2a")[0] - line7, 5f, 10f);
 		Assert.Contains("text: Your life is now over. ", looks[3]);
+		Assert.DoesNotContain("Exception", output);
 	}
 
 	[Fact]

@@ -10,7 +10,7 @@ public class MenuTests
 	{
 		string output = Play.Run(scene, "wait 6");
 		Assert.Equal(0.02f, Play.Times(output, "sound " + clip + " theme")[0], 2);
-		Assert.InRange(Play.Times(output, "clip " + clip)[0], 1f, 1.05f);
+		Assert.InRange(Assert.Single(Play.Times(output, "clip " + clip)), 1f, 1.05f);
 		Assert.InRange(output.IndexOf("scene " + next), output.IndexOf("clip " + clip), output.Length);
 	}
 

@@ -35,9 +35,9 @@ public class RoomTests
 	[Fact]
 	public void DoorShowsItsTextAndLeadsOnAfterItsExitTime()
 	{
-		string output = Play.Run(2, "click 1180 660; wait 1; click 60 360; wait 0.7; look; wait 1");
+		string output = Play.Run(2, "click 1180 660; wait 1; click 60 360; wait 1.4; look; wait 1");
 		Assert.Contains("text: The door creaks open.\n", Play.Looks(output)[0]);
-		Assert.Equal(1f, Play.Times(output, "sound Footsteps")[1] - Play.Times(output, "sound Door")[0], 1);
+		Assert.Equal(1.5f, Play.Times(output, "sound Footsteps")[1] - Play.Times(output, "sound Door")[0], 1);
 		Assert.Contains("scene 4", output);
 	}
 
