@@ -323,7 +323,7 @@ public class Dialogue : MonoBehaviour {
 	
 	void ChanceForChange(int destination){
 		// Random.Range with ints excludes the maximum, so 15 picks one of lines 10 to 14.
-		int lineNum = (int)Mathf.Round(Random.Range(10,15));
+		int lineNum = Random.Range(10,15);
 		Debug.Log(lineNum);
 		StartCoroutine(ChanceForChangeCorout(lineNum,destination));
 	}
