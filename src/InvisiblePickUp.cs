@@ -15,9 +15,8 @@ public class InvisiblePickUp : PickUp {
 	
 	override public void TriggerAction()
 	{
-		tk2dSprite sprite = this.gameObject.GetComponent<tk2dSprite>();
 		// The sprite is swapped before the base pickup logic runs.
-		sprite.SetSprite(newSpriteIndex);
+		this.gameObject.GetComponent<tk2dSprite>().SetSprite(newSpriteIndex);
 		base.TriggerAction();
 	}
 }

@@ -23,9 +23,7 @@ public class Pillow : DialogTrigger {
 	{
 		PlayInterSound();
 		
-		tk2dSprite temp = gameObject.GetComponent<tk2dSprite>();
-		
-		temp.SetSprite(newSpriteIndex);
+		gameObject.GetComponent<tk2dSprite>().SetSprite(newSpriteIndex);
 		
 		text = "I should have given it more thought.";
 		

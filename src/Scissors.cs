@@ -20,9 +20,7 @@ public class Scissors : PickUp {
 		// The state is checked before base.TriggerAction, which moves it to InInventory.
 		if(state == ItemState.InGame)
 		{
-			tk2dSprite temp = gameObject.GetComponent<tk2dSprite>();
-		
-			temp.SetSprite(newSpriteIndex);
+			gameObject.GetComponent<tk2dSprite>().SetSprite(newSpriteIndex);
 		}
 		base.TriggerAction();
 	}
