@@ -14,15 +14,15 @@ public class IntroManager : MonoBehaviour
 		
 		if(Physics.Raycast(ray,out hit,100.0f))
 		{
-			MenuButton temp = hit.collider.gameObject.GetComponent<MenuButton>();
+			MenuButton button = hit.collider.gameObject.GetComponent<MenuButton>();
 			if(Input.GetMouseButtonDown(0))
 			{
 				// Assumes every collider hit here has a MenuButton component.
-				temp.MouseDown();
+				button.MouseDown();
 			}
 			else
 			{
-				temp.MouseOver();
+				button.MouseOver();
 			}
 		}
 	}

@@ -105,18 +105,18 @@ public sealed class Inventory
 		// The GUIText goes on the same object so that messageHolder can refer to it.
 		dialogueManager.AddComponent(typeof(GUIText));
 		
-		Dialogue temp = dialogueManager.GetComponent<Dialogue>();
-		temp.messageHolder = dialogueManager.GetComponent<GUIText>();
+		Dialogue dialogue = dialogueManager.GetComponent<Dialogue>();
+		dialogue.messageHolder = dialogueManager.GetComponent<GUIText>();
 		
 		// GUIText positions are in viewport units: horizontally centred, a quarter of the way up.
-		temp.messageHolder.transform.position = new Vector3(0.5f,0.25f,0f);
-		temp.messageHolder.anchor = TextAnchor.MiddleCenter;
-		temp.messageHolder.alignment = TextAlignment.Center;
+		dialogue.messageHolder.transform.position = new Vector3(0.5f,0.25f,0f);
+		dialogue.messageHolder.anchor = TextAnchor.MiddleCenter;
+		dialogue.messageHolder.alignment = TextAlignment.Center;
 		
-		temp.messageHolder.font = Resources.Load("TheSkinny-bold") as Font;
-		temp.messageHolder.fontSize = 30;
+		dialogue.messageHolder.font = Resources.Load("TheSkinny-bold") as Font;
+		dialogue.messageHolder.fontSize = 30;
 		
-		temp.speed = 0.05f;
+		dialogue.speed = 0.05f;
 	}
 	
 	public Dialogue ManageDialogue

@@ -49,10 +49,10 @@ public class TriggerManager : MonoBehaviour {
 			if(Input.GetMouseButtonDown(0))
 			{
 				//activate the action or object
-				Trigger temp = hit.collider.gameObject.GetComponent<Trigger>();
+				Trigger trigger = hit.collider.gameObject.GetComponent<Trigger>();
 				
 				
-				if(temp != null)
+				if(trigger != null)
 				{
 					// With an item in hand, a click tries to use it on the trigger instead of
 					// triggering the object.
@@ -60,16 +60,16 @@ public class TriggerManager : MonoBehaviour {
 					{
 						int code = InvOverlay.overlayManager.itemInUse.GetComponent<PickUp>().interactCode;
 	
-					    if(temp.CheckInteractCode(code))
+					    if(trigger.CheckInteractCode(code))
 						{
-							if(temp.interactionMsg.Length > 0)
+							if(trigger.interactionMsg.Length > 0)
 							{
-								InvOverlay.overlayManager.SendMessage("PlayMessage", temp.interactionMsg);
+								InvOverlay.overlayManager.SendMessage("PlayMessage", trigger.interactionMsg);
 							}
 
 							// InteractAction is sent to target, not to the clicked object, so
 							// target must be set on every trigger that accepts items.
-							temp.target.SendMessage("InteractAction");
+							trigger.target.SendMessage("InteractAction");
 							
 							// Every used item is destroyed except the one named "Candle", which
 							// goes back to the inventory.
@@ -77,19 +77,19 @@ public class TriggerManager : MonoBehaviour {
 								InvOverlay.overlayManager.itemInUse.GetComponent<PickUp>().DestroyItem();
 							else
 							{
-								PickUp temp2 = InvOverlay.overlayManager.itemInUse.GetComponent<PickUp>();	
+								PickUp candle = InvOverlay.overlayManager.itemInUse.GetComponent<PickUp>();	
 									
 								// Each use switches the candle between code 5 (sprite 12) and code
 								// 6 (sprite 13).
-								if(temp2.interactCode == 5)
+								if(candle.interactCode == 5)
 								{
-									temp2.ChangeSprite(13);
-									temp2.ChangeCode(6);
+									candle.ChangeSprite(13);
+									candle.ChangeCode(6);
 								}
 								else
 								{
-									temp2.ChangeSprite(12);
-									temp2.ChangeCode(5);
+									candle.ChangeSprite(12);
+									candle.ChangeCode(5);
 								}
 								
 								InvOverlay.overlayManager.itemInUse.GetComponent<PickUp>().ReturnToInventory();
@@ -113,8 +113,8 @@ public class TriggerManager : MonoBehaviour {
 			else
 			{
 				// Without a click, hovering over a PickUp shows its examine line.
-				PickUp temp = hit.collider.gameObject.GetComponent<PickUp>();
-				if(temp != null)
+				PickUp pickUp = hit.collider.gameObject.GetComponent<PickUp>();
+				if(pickUp != null)
 				{
 					hit.collider.gameObject.SendMessage("MouseEnterAction");
 				}
