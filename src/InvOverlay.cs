@@ -19,7 +19,6 @@ public class InvOverlay : MonoBehaviour
 	private bool showing;
 	private float duration;
 	private float durStart;
-	private bool disable;
 
 	private GameObject[] items;
 	private Transform inventoryContainer;
@@ -36,7 +35,6 @@ public class InvOverlay : MonoBehaviour
 		moving = false;
 		hiddenPos = new Vector3(0,hidden,0);
 		shownPos = new Vector3(0,shown,0);
-		disable = false;
 		overlay.transform.position = hiddenPos;
 		invItems = new Transform[itemsNum];
 		inventoryContainer = overlay.transform.FindChild("Inventory_container");
@@ -51,9 +49,9 @@ public class InvOverlay : MonoBehaviour
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		RaycastHit hit = new RaycastHit();
 		
-		// Shown while hovered, while disable is set, or while duration remains. && binds tighter
-		// than ||, so the raycast test covers only hovering.
-		if(Physics.Raycast(ray,out hit,100.0f) && hit.collider.gameObject == this.gameObject || disable || duration > 0){
+		// Shown while hovered or while duration remains. && binds tighter than ||, so the raycast
+		// test covers only hovering.
+		if(Physics.Raycast(ray,out hit,100.0f) && hit.collider.gameObject == this.gameObject || duration > 0){
 			ShowInv();
 			if(duration > 0){
 				// Subtracts the time since the last frame, counting the duration down in real
